@@ -19,6 +19,9 @@ public class AdfurikunObserver : MonoBehaviour
 	
 	void Start()
 	{
+		if(Application.isEditor){
+			return;
+		}
 #if UNITY_ANDROID
 		AndroidJavaClass adfClass = new AndroidJavaClass("jp.tjkapp.adfurikunplugin.AdfurikunController");
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
