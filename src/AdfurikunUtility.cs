@@ -141,13 +141,13 @@ public class AdfurikunUtility : MonoBehaviour {
                     adfClass.CallStatic("initializeWallAdSetting", jo, wallAd.androidAppID, ((int)wallAd.theme));
                 }
 
-                AndroidJavaObject different_call = jo.Call<AndroidJavaObject> ("getWindowManager");
-                if (null != different_call) {
-                    AndroidJavaObject display = different_call.Call<AndroidJavaObject>("getDefaultDisplay");
+                AndroidJavaObject windowManager = jo.Call<AndroidJavaObject> ("getWindowManager");
+                if (null != windowManager) {
+                    AndroidJavaObject display = windowManager.Call<AndroidJavaObject>("getDefaultDisplay");
                     if (null != display) {
-                        AndroidJavaObject size = new AndroidJavaObject("android.util.DisplayMetrics");
-                        display.Call("getMetrics", size);
-                        androidDensity = size.Get<float>("density");
+                        AndroidJavaObject metrics = new AndroidJavaObject("android.util.DisplayMetrics");
+                        display.Call("getMetrics", metrics);
+                        androidDensity = metrics.Get<float>("density");
                     }
                 }
             }
