@@ -13,11 +13,11 @@ public class AppC : MonoBehaviour
     public static void Initialize()
     {
 #if UNITY_ANDROID
-		AndroidJavaClass adfClass = new AndroidJavaClass ("jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController");
+		AndroidJavaClass gameFeatClass = new AndroidJavaClass ("jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController");
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-		if (null != adfClass) {
-			adfClass.CallStatic ("show", jo);
+		if (null != gameFeatClass) {
+			gameFeatClass.CallStatic ("show", jo);
 		}
 #endif
     }
@@ -28,12 +28,12 @@ public class AppC : MonoBehaviour
     public static void PopupAd()
     {
 #if UNITY_ANDROID
-		AndroidJavaClass adfClass = new AndroidJavaClass ("jp.basicinc.gamefeat.android.unity.GameFeatUnityPlugin");
+		AndroidJavaClass gameFeatClass = new AndroidJavaClass ("jp.basicinc.gamefeat.android.unity.GameFeatUnityPlugin");
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-		if (null != adfClass) {
-			adfClass.CallStatic ("setPopupProbability", 1);
-			adfClass.CallStatic ("loadPopupAd", jo);
+		if (null != gameFeatClass) {
+			gameFeatClass.CallStatic ("setPopupProbability", 1);
+			gameFeatClass.CallStatic ("loadPopupAd", jo);
 		}
 #endif
     }
