@@ -8,25 +8,25 @@ StandIn.density = 2;
 AdfurikunObserver.Initialize();
 AdfurikunUtility utility = Game.Scene();
 Game game = new GameObject("Game").AddComponent<Game>();
-Job("1. Start Adfurikun and 5. set up from the scene's settings, at the engine's next frame", () => StandIn.NextFrame());
-Job("2. Show and hide the Adfurikun ad", () => { AdfurikunObserver.Show(); AdfurikunObserver.Hide(); });
-Job("3. Rankings", () => { AdfurikunObserver.ShowRanking("ranking"); AdfurikunObserver.SendRanking("ranking", "100"); });
-Job("4. Aid ad", () => { AdfurikunObserver.StartAid("aid"); AdfurikunObserver.ShowAid(); });
-Job("6. Pause and resume", () => { utility.OnApplicationPause(true); utility.OnApplicationPause(false); });
-Job("7. Show and hide a banner", () => { utility.showBannerAd(1); utility.hideBannerAd(1); });
-Job("8. Custom-size ads", () => {
+Job("Start Adfurikun and set up from the scene's settings, at the engine's next frame", () => StandIn.NextFrame());
+Job("Show and hide the Adfurikun ad", () => { AdfurikunObserver.Show(); AdfurikunObserver.Hide(); });
+Job("Rankings", () => { AdfurikunObserver.ShowRanking("ranking"); AdfurikunObserver.SendRanking("ranking", "100"); });
+Job("Aid ad", () => { AdfurikunObserver.StartAid("aid"); AdfurikunObserver.ShowAid(); });
+Job("Pause and resume", () => { utility.OnApplicationPause(true); utility.OnApplicationPause(false); });
+Job("Show and hide a banner", () => { utility.showBannerAd(1); utility.hideBannerAd(1); });
+Job("Custom-size ads", () => {
     utility.addCustomSizeAd("custom", 0, 100, AdfurikunUtility.AdSize.BANNER, AdfurikunBannerAd.AndroidTransition.NOTHING, true);
     utility.showCustomSizeAd(0);
     utility.hideCustomSizeAd(0);
 });
-Job("9. Interstitial ad", () => utility.showIntersAd(game.gameObject, 0));
+Job("Interstitial ad", () => utility.showIntersAd(game.gameObject, 0));
 Job("   the SDK answers IntersAdClose \"0\"", () => utility.gameObject.SendMessage("IntersAdClose", "0"));
 Job("   cancelled", () => utility.cancelIntersAd());
-Job("10. Wall ad", () => utility.showWallAd(game.gameObject));
+Job("Wall ad", () => utility.showWallAd(game.gameObject));
 Job("   the SDK answers WallAdClose", () => utility.gameObject.SendMessage("WallAdClose"));
-Job("11. GameFeat ad", () => AppC.Initialize());
-Job("12. GameFeat popup", () => AppC.PopupAd());
-Job("13. Offer wall", () => AstWallPlugin.ShowWall("media"));
+Job("GameFeat ad", () => AppC.Initialize());
+Job("GameFeat popup", () => AppC.PopupAd());
+Job("Offer wall", () => AstWallPlugin.ShowWall("media"));
 
 void Job(string name, Action job)
 {
